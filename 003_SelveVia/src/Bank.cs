@@ -4,6 +4,8 @@ using System.EnterpriseServices;
 
 namespace SelveVia {
     partial class Account : ContextBoundObject {
+        protected readonly string strAccountNum;
+        protected double dblAccountBalance;
         /// <summary>
         /// Only non-null numbers are accepted, and every new account starts at a zero balance.
         /// </summary>
@@ -32,6 +34,7 @@ namespace SelveVia {
     }
 
     public partial class BankServer : ServicedComponent {
+        protected internal Hashtable objAccounts;
         public BankServer() {
             // Accounts live only in this instance's memory. Activate and Deactivate leave the
             // table alone, so it persists while the object is pooled.
