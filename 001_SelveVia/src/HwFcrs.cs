@@ -67,14 +67,12 @@ namespace SelveVia
             }
         }
 
-        // It should add the amount of money specified to the account balance. A bonus of 1000 is also added.
+        // It should add the amount of money specified to the account balance.
         public void putMoney(double dblMoney)
         {
             if (dblMoney > 0)
             {
-                // Every accepted deposit adds the amount plus a fixed 1000, so depositing 50 into
-                // a balance of 0 gives 1050.
-                this.dblAccountBalance = (this.dblAccountBalance + dblMoney) + 1000;
+                this.dblAccountBalance = this.dblAccountBalance + dblMoney;
             }
             else
             {

@@ -29,9 +29,8 @@ namespace MyBankClientSoftware
                     Console.WriteLine("6. (q)uit \n");
                     Console.Write("Please enter command: ");
                 
-                    // ReadLine returns null at end of input, so Trim then throws and the general
-                    // handler reports it on every pass.
-                    s = Console.ReadLine().Trim();
+                    // ReadLine returns null at end of input, which quits as "q" does.
+                    s = (Console.ReadLine() ?? "q").Trim();
                     if(s=="q" || s=="Q") break;
                 
                     string[] cmd_args = s.Split();
