@@ -72,7 +72,7 @@ namespace SelveVia
         {
             if (dblMoney > 0)
             {
-                this.dblAccountBalance = this.dblAccountBalance + dblMoney;
+                this.dblAccountBalance += dblMoney;
             }
             else
             {
