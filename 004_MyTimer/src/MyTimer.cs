@@ -63,20 +63,20 @@ namespace MyTimer
 			// returns.
 			lock (this)
 			{
-				bool IsNotSimulatedDataFormat;
+				bool Pulsed;
 
 				try
 				{
 					while (true)
 					{
 						if (MilliTimeInterval == 0)
-							IsNotSimulatedDataFormat=Monitor.Wait(this, Timeout.Infinite);
+							Pulsed=Monitor.Wait(this, Timeout.Infinite);
 						else
-							IsNotSimulatedDataFormat=Monitor.Wait(this, MilliTimeInterval);
+							Pulsed=Monitor.Wait(this, MilliTimeInterval);
 						TimeElapsedEvent handler = TimeElapsed;
 						// Wait returns true when the setter pulsed, so an interval change restarts
 						// the wait without raising the event; only a timeout fires it.
-						if (!IsNotSimulatedDataFormat && handler != null)
+						if (!Pulsed && handler != null)
 							handler();
 					}
 				}
