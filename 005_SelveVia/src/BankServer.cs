@@ -46,8 +46,7 @@ namespace SelveVia {
     }
     public double  checkAccountBalance(string strAccountNum) {
       Account objAccount = getAccount(strAccountNum);
-      double dblBalance =  objAccount.AccountBalance;
-      return dblBalance;
+      return objAccount.AccountBalance;
     }
     #endregion
     #region internal fields
@@ -68,8 +67,7 @@ namespace SelveVia {
         throw new BankOperationException(strAccountNum,
             "BankServer.getAccount()", "strAccountNum does not exist!");
       }
-      Account objAccount = (Account)(objAccounts[strAccountNum]);
-      return objAccount;
+      return (Account)objAccounts[strAccountNum];
     }
     #endregion
   } // of class BankServer
